@@ -50,7 +50,7 @@ public class GameObject : Object
 
 	public bool CompareTag(string tag) => this.tag == tag;
 
-	// One that returns IEnumerator runs as a coroutine.
+	// A method that returns IEnumerator runs as a coroutine.
 	public void SendMessage(string method, object value = null)
 	{
 		foreach (Component c in components.ToList())
