@@ -14,7 +14,7 @@ public class Bombe : MonoBehaviour
 	{
 		if (Other.gameObject.CompareTag("Player"))
 		{
-			GameObject clone = (GameObject)Instantiate(bombPrefab, transform.position, Quaternion.identity);
+			Instantiate(bombPrefab, transform.position, Quaternion.identity);
 			yield return new WaitForSeconds(2f);
 			Destroy(gameObject);
 			Other.gameObject.SendMessage("Kill");
