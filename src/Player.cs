@@ -105,14 +105,13 @@ public class Player : MonoBehaviour
 
 	public void Update()
 	{
-		bool jump = true;
 		float forward = Input.GetAxis("Vertical") * speed;
 		float turn = Input.GetAxis("Horizontal") * rotationSpeed;
 		forward *= Time.deltaTime;
 		turn *= Time.deltaTime;
 		transform.Translate(0f, 0f, forward);
 		transform.Rotate(0f, turn, 0f);
-		if (Input.GetButtonDown("Jump") && grounded == jump)
+		if (Input.GetButtonDown("Jump") && grounded)
 		{
 			GetComponent<Rigidbody>().AddForce(transform.up * jumpPower);
 			grounded = false;
