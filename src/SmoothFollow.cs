@@ -22,7 +22,7 @@ public class SmoothFollow : MonoBehaviour
 	public void LateUpdate()
 	{
 		// Unity's bool conversion also catches a destroyed target, not just null.
-		if ((bool)target == false)
+		if (!target)
 		{
 			return;
 		}

@@ -12,7 +12,7 @@ public class Object
 {
 	public bool destroyed;
 
-	public static explicit operator bool(Object o) => o != null && !(o is Component c ? c.gameObject : o).destroyed;
+	public static implicit operator bool(Object o) => o != null && !(o is Component c ? c.gameObject : o).destroyed;
 
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 	{
